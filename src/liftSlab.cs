@@ -32,7 +32,7 @@ public class liftSlab : MonoBehaviour {
 					// Only the world position is copied here. The rotation keeps whatever it was
 					// before parenting.
 					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-					if (PlayerPrefs.GetInt ("levelCondiotions") == 1 && PlayerPrefs.GetInt ("levelCondiotions") == 2) {
+					if (PlayerPrefs.GetInt ("levelCondiotions") == 1 || PlayerPrefs.GetInt ("levelCondiotions") == 2) {
 						GameManager.Instance.onceTime = false;
 					}
 					GameManager.Instance.liftslabs = true;
