@@ -38,9 +38,9 @@ public class LevelsEffects : MonoBehaviour
 		// one, from 0.2s up to 1.6s.
 		for (int i = 1; i<=8; i++) {
 			if(i<=4)
-            	iTween.MoveTo(GameObject.Find("level"+i),iTween.Hash("x",x[i-1],"y",y[0],"speed",6f,"isloacl",true,"delay",delay,"easetype",iTween.EaseType.linear)); 
+            	iTween.MoveTo(GameObject.Find("level"+i),iTween.Hash("x",x[i-1],"y",y[0],"speed",6f,"islocal",true,"delay",delay,"easetype",iTween.EaseType.linear)); 
             else if(i>4)
-                iTween.MoveTo(GameObject.Find("level"+i),iTween.Hash("x",x[i-1],"y",y[1],"speed",6f,"isloacl",true,"delay",delay,"easetype",iTween.EaseType.linear));    
+                iTween.MoveTo(GameObject.Find("level"+i),iTween.Hash("x",x[i-1],"y",y[1],"speed",6f,"islocal",true,"delay",delay,"easetype",iTween.EaseType.linear));    
             delay+=0.2f;
 
 		
