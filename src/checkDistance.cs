@@ -31,7 +31,8 @@ public class checkDistance : MonoBehaviour {
 		if(!stopBar){
 			zDist = Vector3.Distance(player.transform.position, gameObject.transform.position);
 
-			y_euler = player.transform.eulerAngles.y - gameObject.transform.eulerAngles.y;
+			// The heading difference, wrapped into -180 to 180 degrees.
+			y_euler = (player.transform.eulerAngles.y - gameObject.transform.eulerAngles.y + 540) % 360 - 180;
 			// Distance is never negative, so this holds within 1 unit of the spot.
 			if((zDist >= -1 && zDist <= 1)){
 			

@@ -49,9 +49,7 @@ public class liftSlab : MonoBehaviour {
 				if (other.gameObject.tag == "Bricks" && !GameManager.Instance.liftslabs) {
 					other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-					// This passes quaternion components as Euler degrees, so the values are all
-					// small, roughly -1 to 1 degrees, and not tempSlab's actual rotation.
-					other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.rotation.x, tempSlab.transform.rotation.y, tempSlab.transform.rotation.z);
+					other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
 					GameManager.Instance.onceTime = false;
 					GameManager.Instance.liftslabs = true;
 				}
@@ -61,14 +59,14 @@ public class liftSlab : MonoBehaviour {
 			if (other.gameObject.tag == "slabs" && !GameManager.Instance.liftslabs && GameManager.Instance.countSlabs < 2) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.rotation.x, tempSlab.transform.rotation.y, tempSlab.transform.rotation.z);
+				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;
 			}
 			else if (other.gameObject.tag == "cements" && !GameManager.Instance.liftslabs) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.rotation.x, tempSlab.transform.rotation.y, tempSlab.transform.rotation.z);
+				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;
 			}

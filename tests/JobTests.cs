@@ -241,6 +241,15 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
+	public void Job18_ABrickTurnsAsTheHolderThenAsItsSlot ()
+	{
+		Level (4, "place tempSlab 20 1 2 30", "place slot1 11 2 0 90", "enter SlabContainer Brick1");
+		Assert.Equal (30f, Of ("Brick1").transform.eulerAngles.y, 3);
+		Run ("enter TruckBed SlabContainer");
+		Assert.Equal (90f, Of ("Brick1").transform.eulerAngles.y, 3);
+	}
+
+	[Fact]
 	public void Job19_TheVehicleSwap ()
 	{
 		Level (1, "enter RepositionPoint Colliders", "wait 1.1");
