@@ -49,7 +49,7 @@ public class liftSlab : MonoBehaviour {
 				if (other.gameObject.tag == "Bricks" && !GameManager.Instance.liftslabs) {
 					other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-					other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
+					other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 					GameManager.Instance.onceTime = false;
 					GameManager.Instance.liftslabs = true;
 				}
@@ -59,14 +59,14 @@ public class liftSlab : MonoBehaviour {
 			if (other.gameObject.tag == "slabs" && !GameManager.Instance.liftslabs && GameManager.Instance.countSlabs < 2) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
+				other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;
 			}
 			else if (other.gameObject.tag == "cements" && !GameManager.Instance.liftslabs) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
-				other.gameObject.transform.eulerAngles = new Vector3(tempSlab.transform.eulerAngles.x, tempSlab.transform.eulerAngles.y, tempSlab.transform.eulerAngles.z);
+				other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;
 			}

@@ -88,7 +88,7 @@ public class loadSlabs : MonoBehaviour
 					if (GameManager.Instance.countSlabs == 1) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = slab1.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "Brick";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -97,7 +97,7 @@ public class loadSlabs : MonoBehaviour
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = slab2.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "Brick";
 						showDest ();
 						GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (306.09f, 27f, 648.7f);
@@ -108,7 +108,7 @@ public class loadSlabs : MonoBehaviour
 					if (GameManager.Instance.countSlabs == 1) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab3.transform.eulerAngles.x, slab3.transform.eulerAngles.y, slab3.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = slab3.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -117,7 +117,7 @@ public class loadSlabs : MonoBehaviour
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab4.transform.eulerAngles.x, slab4.transform.eulerAngles.y, slab4.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = slab4.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -128,7 +128,7 @@ public class loadSlabs : MonoBehaviour
 						// restart at 2 and 3 on "TruckSlabs1".
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = slab1.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.tag = "cement";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -137,7 +137,7 @@ public class loadSlabs : MonoBehaviour
 					} else if (GameManager.Instance.countSlabs == 4) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
+						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = slab2.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.tag = "cement";
 						showDest ();
 						GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (304.8f, 27f, 647.2f);
