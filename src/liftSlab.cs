@@ -31,7 +31,7 @@ public class liftSlab : MonoBehaviour {
 					other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
 					// Only the world position is copied here. The rotation keeps whatever it was
 					// before parenting.
-					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
+					other.gameObject.transform.position = tempSlab.transform.position;
 					if (PlayerPrefs.GetInt ("levelCondiotions") == 1 || PlayerPrefs.GetInt ("levelCondiotions") == 2) {
 						GameManager.Instance.onceTime = false;
 					}
@@ -41,14 +41,14 @@ public class liftSlab : MonoBehaviour {
 		} else if (PlayerPrefs.GetInt ("levelCondiotions") == 3) {
 				if (other.gameObject.tag == "cements" && !GameManager.Instance.liftslabs) {
 					other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
-					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
+					other.gameObject.transform.position = tempSlab.transform.position;
 					GameManager.Instance.onceTime = false;
 					GameManager.Instance.liftslabs = true;
 				}
 		} else if (PlayerPrefs.GetInt ("levelCondiotions") == 4) {
 				if (other.gameObject.tag == "Bricks" && !GameManager.Instance.liftslabs) {
 					other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
-					other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
+					other.gameObject.transform.position = tempSlab.transform.position;
 					other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 					GameManager.Instance.onceTime = false;
 					GameManager.Instance.liftslabs = true;
@@ -58,14 +58,14 @@ public class liftSlab : MonoBehaviour {
 			// reaches 2 only cement bags can be picked up.
 			if (other.gameObject.tag == "slabs" && !GameManager.Instance.liftslabs && GameManager.Instance.countSlabs < 2) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
-				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
+				other.gameObject.transform.position = tempSlab.transform.position;
 				other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;
 			}
 			else if (other.gameObject.tag == "cements" && !GameManager.Instance.liftslabs) {
 				other.gameObject.transform.parent = GameObject.Find ("Slabs").transform;
-				other.gameObject.transform.position = new Vector3 (tempSlab.transform.position.x, tempSlab.transform.position.y, tempSlab.transform.position.z);
+				other.gameObject.transform.position = tempSlab.transform.position;
 				other.gameObject.transform.eulerAngles = tempSlab.transform.eulerAngles;
 				GameManager.Instance.onceTime = false;
 				GameManager.Instance.liftslabs = true;

@@ -29,7 +29,7 @@ public class loadSlabs : MonoBehaviour
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 						// Children 0 and 1 of "TruckSlabs" are assumed to exist already, so the
 						// first loaded slab lands at index 2 and the second at index 3.
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = slab1.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -37,7 +37,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = slab2.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "slab";
 						// The second slab completes the load for this level, so the destination is
 						// shown and the parking point is moved.
@@ -51,7 +51,7 @@ public class loadSlabs : MonoBehaviour
 						// On this level slabs attach to "Path3", whose first six children come
 						// before them, so the loaded slabs sit at indices 6 and 7.
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("Path3").transform;
-						GameObject.Find ("Path3").transform.GetChild (6).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+						GameObject.Find ("Path3").transform.GetChild (6).transform.position = slab1.transform.position;
 						GameObject.Find ("Path3").transform.GetChild (6).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -59,7 +59,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("Path3").transform;
-						GameObject.Find ("Path3").transform.GetChild (7).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+						GameObject.Find ("Path3").transform.GetChild (7).transform.position = slab2.transform.position;
 						GameObject.Find ("Path3").transform.GetChild (7).transform.tag = "slab";
 						showDest ();
 						GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (307.6f, 27f, 645.3f);
@@ -69,7 +69,7 @@ public class loadSlabs : MonoBehaviour
 				} else if (PlayerPrefs.GetInt ("levelCondiotions") == 3) {
 					if (GameManager.Instance.countSlabs == 1) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = slab1.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "cement";
 						GameManager.Instance.liftslabs = false;
 						GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -77,7 +77,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = slab2.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "cement";
 						showDest ();
 						GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (306.09f, 27f, 648.7f);
@@ -87,7 +87,7 @@ public class loadSlabs : MonoBehaviour
 				} else if (PlayerPrefs.GetInt ("levelCondiotions") == 4) {
 					if (GameManager.Instance.countSlabs == 1) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = slab1.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = slab1.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "Brick";
 						GameManager.Instance.liftslabs = false;
@@ -96,7 +96,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = slab2.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = slab2.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "Brick";
 						showDest ();
@@ -107,7 +107,7 @@ public class loadSlabs : MonoBehaviour
 				} else if (PlayerPrefs.GetInt ("levelCondiotions") == 8) {
 					if (GameManager.Instance.countSlabs == 1) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = slab3.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = slab3.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
@@ -116,7 +116,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 2) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
-						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
+						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = slab4.transform.position;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = slab4.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "slab";
 						GameManager.Instance.liftslabs = false;
@@ -127,7 +127,7 @@ public class loadSlabs : MonoBehaviour
 						// From the third item on, the target truck changes, and child indices
 						// restart at 2 and 3 on "TruckSlabs1".
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
-						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
+						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.position = slab1.transform.position;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = slab1.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.tag = "cement";
 						GameManager.Instance.liftslabs = false;
@@ -136,7 +136,7 @@ public class loadSlabs : MonoBehaviour
 						GameManager.Instance.onceTime = true;
 					} else if (GameManager.Instance.countSlabs == 4) {
 						GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
-						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
+						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.position = slab2.transform.position;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = slab2.transform.eulerAngles;
 						GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.tag = "cement";
 						showDest ();

@@ -18,8 +18,8 @@ public class repositionVehicle : MonoBehaviour
 			// teleport.
 			if (!GameManager.Instance.stopRePos) {
 				// The position is set in local space but the rotation in world Euler angles.
-				GameObject.Find (FirstCarname).transform.localPosition = new Vector3 (Pos.x, Pos.y, Pos.z);
-				GameObject.Find (FirstCarname).transform.eulerAngles = new Vector3 (rot.x, rot.y, rot.z);
+				GameObject.Find (FirstCarname).transform.localPosition = Pos;
+				GameObject.Find (FirstCarname).transform.eulerAngles = rot;
 				// Level 2 does not re-enable arrowPoint51, unlike the other listed levels.
 				// Unlisted levels move the car without swapping control.
 				if (PlayerPrefs.GetInt ("levelCondiotions") == 1) {
