@@ -8,7 +8,7 @@ using Xunit;
 public class JobTests : GameTest
 {
 	[Fact]
-	public void Job01_MenuOpensAndPlayPulses ()
+	public void MenuOpensAndPlayPulses ()
 	{
 		Run ("wait 4");
 		Assert.Equal (45, Application.targetFrameRate);
@@ -24,21 +24,21 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_PlayLoadsTheLevelSelect ()
+	public void PlayLoadsTheLevelSelect ()
 	{
 		Run ("click MainMenu playGame");
 		Assert.NotNull (Of ("Levels"));
 	}
 
 	[Fact]
-	public void Job03_RateUsAsksTheStore ()
+	public void RateUsAsksTheStore ()
 	{
 		Run ("click MainMenu rateUs");
 		Assert.Contains ("TsAdsManager.RateUs", Printed);
 	}
 
 	[Fact]
-	public void Job04_ExitBoxComesAndGoes ()
+	public void ExitBoxComesAndGoes ()
 	{
 		Run ("key Escape", "wait 2");
 		Assert.Equal (-0.11f, Of ("MainBox").transform.position.y, 3);
@@ -52,7 +52,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_LevelSelectOpens ()
+	public void LevelSelectOpens ()
 	{
 		Run ("click MainMenu playGame", "wait 3");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level"));
@@ -63,7 +63,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_ChoosingALevelLoadsIt ()
+	public void ChoosingALevelLoadsIt ()
 	{
 		PlayerPrefs.SetInt ("Level", 3);
 		Run ("click MainMenu playGame", "click Levels level 3");
@@ -78,14 +78,14 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_EscapeLeavesTheLevelSelect ()
+	public void EscapeLeavesTheLevelSelect ()
 	{
 		Run ("click MainMenu playGame", "key Escape");
 		Assert.NotNull (Of ("MainMenu"));
 	}
 
 	[Fact]
-	public void Job08_TheTimerRunsOutToGameOver ()
+	public void TheTimerRunsOutToGameOver ()
 	{
 		Level (2);
 		trackGameObjects track = Script<trackGameObjects> ("Track");
@@ -104,7 +104,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_TheParkingPointWinsTheLevel ()
+	public void TheParkingPointWinsTheLevel ()
 	{
 		Level (1, "enter PakingPoint Colliders", "wait 1.1");
 		Assert.True (Kinematic ("Model_Trucks_Flatbed"));
@@ -121,7 +121,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_LiningUpAtStopFillsTheBarAndWins ()
+	public void LiningUpAtStopFillsTheBarAndWins ()
 	{
 		Level (1, "place Model_Trucks_Flatbed 50 0 50.5 0", "wait 0.5");
 		Assert.True (Of ("barBox").activeSelf);
@@ -137,7 +137,7 @@ public class JobTests : GameTest
 	[InlineData ("hit Model_Trucks_Flatbed hurdle")]
 	[InlineData ("hit Model_Trucks_Flatbed terrain")]
 	[InlineData ("enter water Colliders")]
-	public void Job11_ACrashEndsTheRunOnce (string crash)
+	public void ACrashEndsTheRunOnce (string crash)
 	{
 		Level (1, crash, "wait 1.1", crash);
 		trackGameObjects track = Script<trackGameObjects> ("Track");
@@ -148,7 +148,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_TheDeliveryPointSetsUpTheCraneStage ()
+	public void TheDeliveryPointSetsUpTheCraneStage ()
 	{
 		Level (3, "enter DeliveryPoint Colliders", "wait 1");
 		trackGameObjects track = Script<trackGameObjects> ("Track");
@@ -167,7 +167,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_DiggingFadesAndGivesControlsBack ()
+	public void DiggingFadesAndGivesControlsBack ()
 	{
 		Level (1, "enter DigPoint Colliders");
 		Assert.True (Kinematic ("Model_Trucks_Flatbed"));
@@ -181,7 +181,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_TheHookPicksOneContainer ()
+	public void TheHookPicksOneContainer ()
 	{
 		Level (1, "enter huk cont1");
 		Assert.Same (Of ("huk").transform, Of ("cont1").transform.parent);
@@ -190,7 +190,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_DroppingTheContainerCompletesLevelOne ()
+	public void DroppingTheContainerCompletesLevelOne ()
 	{
 		Level (1, "place Excavator1 0 0 0 90", "enter huk cont1", "enter showCont cont1", "wait 1.1");
 		Assert.Null (Of ("cont1"));
@@ -202,7 +202,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_TheLifterTakesAContainer ()
+	public void TheLifterTakesAContainer ()
 	{
 		Level (4, "enter Lifter liftCont1", "wait 1");
 		Assert.Null (Of ("liftCont1").transform.parent);
@@ -214,7 +214,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_TheForkliftPicksALoad ()
+	public void TheForkliftPicksALoad ()
 	{
 		Level (3, "enter SlabContainer Cement1");
 		Assert.Same (Of ("Slabs").transform, Of ("Cement1").transform.parent);
@@ -225,7 +225,7 @@ public class JobTests : GameTest
 	[Theory]
 	[InlineData (1, "TruckSlabs")]
 	[InlineData (2, "Path3")]
-	public void Job18_TwoSlabsOnTheTruckShowTheDestination (int level, string bed)
+	public void TwoSlabsOnTheTruckShowTheDestination (int level, string bed)
 	{
 		Level (level, "enter SlabContainer Slab1", "enter TruckBed SlabContainer", "enter SlabContainer Slab2", "enter TruckBed SlabContainer", "wait 1.1");
 		Assert.Same (Of (bed).transform, Of ("Slab1").transform.parent);
@@ -241,7 +241,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_ABrickTurnsAsTheHolderThenAsItsSlot ()
+	public void ABrickTurnsAsTheHolderThenAsItsSlot ()
 	{
 		Level (4, "place tempSlab 20 1 2 30", "place slot1 11 2 0 90", "enter SlabContainer Brick1");
 		Assert.Equal (30f, Of ("Brick1").transform.eulerAngles.y, 3);
@@ -250,7 +250,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_TheVehicleSwap ()
+	public void TheVehicleSwap ()
 	{
 		Level (1, "enter RepositionPoint Colliders", "wait 1.1");
 		Near (30f, 0, 5f, Of ("Model_Trucks_Flatbed1").transform.position);
@@ -262,7 +262,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_TheTrainIsCarriedToItsDrop ()
+	public void TheTrainIsCarriedToItsDrop ()
 	{
 		Level (2, "enter trainPicker train");
 		Assert.Null (Of ("train"));
@@ -274,7 +274,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_TrafficMovesToItsMarks ()
+	public void TrafficMovesToItsMarks ()
 	{
 		Level (1, "enter pathcollider2 Colliders", "enter pathcollider3 Colliders", "enter pathcollider4 Colliders",
 			"enter pathcollider5 Colliders", "enter pathcollider6 Colliders", "wait 4");
@@ -288,7 +288,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_TheDestinationMarkerShowsForAWhile ()
+	public void TheDestinationMarkerShowsForAWhile ()
 	{
 		Level (1, "click DestButton ShowDest", "wait 4.5");
 		Assert.Equal (1f, Of ("destPoint").transform.localScale.x);
@@ -297,7 +297,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_LevelTwoShowsItsTagsOnce ()
+	public void LevelTwoShowsItsTagsOnce ()
 	{
 		Level (2, "wait 1.6");
 		Assert.Equal (1f, Of ("tag1").transform.localScale.x);
@@ -309,7 +309,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_TheTutorialArrows ()
+	public void TheTutorialArrows ()
 	{
 		Level (1, "enter tutorial Colliders");
 		Assert.False (Shown ("btnArrow4"));
@@ -320,7 +320,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job25_DecorationsMove ()
+	public void DecorationsMove ()
 	{
 		Level (1, "wait 0.5");
 		Assert.NotEqual (0f, Of ("LoopRotate").transform.eulerAngles.y);
