@@ -10,7 +10,7 @@ public class checkDistance : MonoBehaviour {
 	private float increse2;
 	
 	private float xDist;
-	private float zDist;
+	private float distance;
 	[HideInInspector]
 	public bool stopBar;
 
@@ -29,12 +29,12 @@ public class checkDistance : MonoBehaviour {
 	void Update(){
 		
 		if(!stopBar){
-			zDist = Vector3.Distance(player.transform.position, gameObject.transform.position);
+			distance = Vector3.Distance(player.transform.position, gameObject.transform.position);
 
 			// The heading difference, wrapped into -180 to 180 degrees.
 			y_euler = (player.transform.eulerAngles.y - gameObject.transform.eulerAngles.y + 540) % 360 - 180;
 			// Distance is never negative, so this holds within 1 unit of the spot.
-			if((zDist >= -1 && zDist <= 1)){
+			if((distance >= -1 && distance <= 1)){
 			
 				bar.SetActive(true);
 				GameManager.Instance.showbar = true;
