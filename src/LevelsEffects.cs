@@ -7,7 +7,7 @@ using UnityEngine;
 public class LevelsEffects : MonoBehaviour
 {
 	static private int Level = 1;
-	private bool ok;
+	private bool loading;
 	float[] x = new float[8]{-2.36f,-0.68f,0.99f,2.62f,-2.52f,-0.85f,0.79f,2.42f};
 	float[] y = new float[2]{0f,-0.88f};
 	static int levelCondiotions = 1;
@@ -17,7 +17,7 @@ public class LevelsEffects : MonoBehaviour
 	public GameObject loadingMenu;
 
 	void Start(){
-		ok = false;
+		loading = false;
 		btnPress = false;
 		Level = 1 ;
 		// A missing "Level" key reads as 0, so the first run stores 1 to keep level 1 unlocked.
@@ -48,9 +48,9 @@ public class LevelsEffects : MonoBehaviour
 	}
 
 	void Update(){
-            // load exists only after level() sets ok. The bar width follows load.progress, from 0
-            // to 1.
-            if(ok==true)
+            // load exists only after level() sets loading. The bar width follows load.progress,
+            // from 0 to 1.
+            if(loading==true)
 			if( !load.isDone )
 				GameObject.Find("barInner").GetComponent<tk2dClippedSprite>().ClipRect = new Rect( 0, 0, load.progress , 1 );
 		if(Input.GetKey(KeyCode.Escape)) {
@@ -71,7 +71,7 @@ public class LevelsEffects : MonoBehaviour
 				for (int i = 1; i<9; i++) {
 					GameObject.Find("level"+i).transform.localScale = Vector3.zero;
 				}
-				ok = true;
+				loading = true;
 
 				load = Application.LoadLevelAsync("3gamePlay");
 			}
